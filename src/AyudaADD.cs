@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class AyudaADD : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    /// <summary>
+    /// Flags AmarresADD to restore its inputs, then returns to the screen recorded in
+    /// AmarresMenu.pantalla.
+    /// </summary>
+    public void CerrarPantalla()
+    {
+        AmarresADD.estasDeVuelta = true;
+        SceneManager.LoadScene("Screen"+AmarresMenu.pantalla);
+    }
+}
