@@ -297,8 +297,8 @@ public class AmarresASEVL : MonoBehaviour
     PlayerPrefs.SetFloat("rozamientoAS", rozamiento);
         PlayerPrefs.SetFloat("masaAS", masa);
         PlayerPrefs.SetFloat("anguloA1AS", angulo);
-        PlayerPrefs.SetFloat("LCAmarreAS", stf);
-        PlayerPrefs.SetFloat("LCAmarreAS2", lc);
+        PlayerPrefs.SetFloat("STF", stf);
+        PlayerPrefs.SetFloat("LC", lc);
         PlayerPrefs.SetFloat("alto", alto);
         PlayerPrefs.SetFloat("ancho", ancho);
         PlayerPrefs.SetFloat("largo", largo);

@@ -11,9 +11,9 @@ public class AyudaInstruccionADD : MonoBehaviour
     void Start()
     {
         RawImage imagenAmarre = GameObject.Find("RawImage").GetComponent<RawImage>();
-        // The image is set only when pantalla is exactly "ADD". Indices beyond 4 leave the scene's
+        // The image is set only when pantalla is exactly "ADD_GV". Indices beyond 4 leave the scene's
         // texture unchanged.
-        if(AmarresMenu.pantalla == "ADD"){
+        if(AmarresMenu.pantalla == "ADD_GV"){
             switch (AmarresADD.seleccionTipoCarga)
         {
             case 0: imagenAmarre.texture = Resources.Load<Texture2D>("micro/micro_ADD_00"); break;

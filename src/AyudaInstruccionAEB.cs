@@ -11,9 +11,9 @@ public class AyudaInstruccionAEB : MonoBehaviour
     void Start()
     {
         RawImage imagenAmarre = GameObject.Find("RawImage").GetComponent<RawImage>();
-        // The image is set only when pantalla is exactly "AEB". Indices outside 0–7 keep the
+        // The image is set only when pantalla is exactly "AEB_GV". Indices outside 0–7 keep the
         // scene's texture.
-        if(AmarresMenu.pantalla == "AEB"){
+        if(AmarresMenu.pantalla == "AEB_GV"){
         switch (AmarresAEB.seleccionTipoCarga)
         {
             case 0: imagenAmarre.texture = Resources.Load<Texture2D>("micro/micro_AEB_00"); break;

@@ -11,9 +11,9 @@ public class AyudaInstruccionAPR : MonoBehaviour
     void Start()
     {
         RawImage imagenAmarre = GameObject.Find("RawImage").GetComponent<RawImage>();
-        // The image is set only when pantalla is exactly "APR". Indices outside 0–7 keep the
+        // The image is set only when pantalla is exactly "APR_GV". Indices outside 0–7 keep the
         // scene's texture.
-        if(AmarresMenu.pantalla == "APR"){
+        if(AmarresMenu.pantalla == "APR_GV"){
           switch (AmarresAPR.seleccionTipoCarga)
         {
             case 0: imagenAmarre.texture = Resources.Load<Texture2D>("micro/micro_APR_00"); break;

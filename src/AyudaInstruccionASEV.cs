@@ -13,7 +13,7 @@ public class AyudaInstruccionASEV : MonoBehaviour
         RawImage imagenAmarre = GameObject.Find("RawImage").GetComponent<RawImage>();
         // The mapping is not one-to-one: from index 3 on, several types share ASED images 04, 06
         // and 07.
-        if(AmarresMenu.pantalla == "ASEV"){
+        if(AmarresMenu.pantalla == "AS_GV"){
         switch (AmarresASEV.seleccionTipoCarga)
         {
             case 0: imagenAmarre.texture = Resources.Load<Texture2D>("micro/micro_ASED_00"); break;

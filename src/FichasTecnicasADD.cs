@@ -17,8 +17,8 @@ public class FichasTecnicasADD : MonoBehaviour
         // Otherwise this line throws.
         RawImage Body = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
 
-        // Textures are assigned only while the menu's current screen is "ADD".
-        if (AmarresMenu.pantalla == "ADD")
+        // Textures are assigned only while the menu's current screen is "ADD_GV".
+        if (AmarresMenu.pantalla == "ADD_GV")
         {
             // Only indices 0–4 have a texture case here. For any other index the image is left as
             // it was.
@@ -46,7 +46,7 @@ public class FichasTecnicasADD : MonoBehaviour
     {
         // Tells the ADD calculation screen that it is being re-entered after viewing the sheet.
         AmarresADD.estasDeVuelta = true;
-        // Returns to "Screen" plus the current screen code, for example "ScreenADD".
+        // Returns to "Screen" plus the current screen code, for example "ScreenADD_GV".
         SceneManager.LoadScene("Screen" + AmarresMenu.pantalla);
     }
     /// <summary>

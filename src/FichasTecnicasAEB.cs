@@ -17,8 +17,8 @@ public class FichasTecnicasAEB : MonoBehaviour
         // Start throws.
         RawImage Body = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
 
-        // Only when the menu's current screen is "AEB" is a texture assigned.
-        if (AmarresMenu.pantalla == "AEB")
+        // Only when the menu's current screen is "AEB_GV" is a texture assigned.
+        if (AmarresMenu.pantalla == "AEB_GV")
         {
             // The index becomes the two-digit file suffix, so 7 loads "ficha_AEB_07". Values
             // outside 0–7 leave the image untouched.
@@ -58,7 +58,7 @@ public class FichasTecnicasAEB : MonoBehaviour
         // Marks the return so the AEB calculation screen can tell re-entry apart from a first
         // visit.
         AmarresAEB.estasDeVuelta = true;
-        // Loads "Screen" plus the menu's screen code, normally "ScreenAEB".
+        // Loads "Screen" plus the menu's screen code, normally "ScreenAEB_GV".
         SceneManager.LoadScene("Screen" + AmarresMenu.pantalla);
     }
     /// <summary>

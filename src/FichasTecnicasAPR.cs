@@ -17,8 +17,8 @@ public class FichasTecnicasAPR : MonoBehaviour
         // throws.
         RawImage Body = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
 
-        // Textures are assigned only while the menu's current screen is "APR".
-        if (AmarresMenu.pantalla == "APR")
+        // Textures are assigned only while the menu's current screen is "APR_GV".
+        if (AmarresMenu.pantalla == "APR_GV")
         {
             // The index maps to the file suffix, so 5 loads "fichas_tecnicas/ficha_APR_05".
             // Indices outside 0–7 leave the image as is.
@@ -57,7 +57,7 @@ public class FichasTecnicasAPR : MonoBehaviour
     {
         // Raised before leaving so the APR screen knows it is being re-entered from the sheet.
         AmarresAPR.estasDeVuelta = true;
-        // Builds the scene name from the screen code, for example "ScreenAPR".
+        // Builds the scene name from the screen code, for example "ScreenAPR_GV".
         SceneManager.LoadScene("Screen" + AmarresMenu.pantalla);
     }
     /// <summary>

@@ -16,8 +16,8 @@ public class FichasTecnicasASEV : MonoBehaviour
         // Throws unless an object named "RawImage" with a RawImage component exists in the scene.
         RawImage Body = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
 
-        // A texture is set only when the menu's current screen is "ASEV".
-        if (AmarresMenu.pantalla == "ASEV")
+        // A texture is set only when the menu's current screen is "AS_GV".
+        if (AmarresMenu.pantalla == "AS_GV")
         {
             // The index becomes the asset suffix, so 0 loads "fichas_tecnicas/ficha_ASEV_00".
             // Values outside 0–7 leave the image unchanged.
@@ -56,7 +56,7 @@ public class FichasTecnicasASEV : MonoBehaviour
     {
         // Set first so the ASEV screen detects that it is being re-entered from the sheet.
         AmarresASEV.estasDeVuelta = true;
-        // Loads "Screen" plus the screen code, normally "ScreenASEV".
+        // Loads "Screen" plus the screen code, normally "ScreenAS_GV".
         SceneManager.LoadScene("Screen" + AmarresMenu.pantalla);
     }
     /// <summary>

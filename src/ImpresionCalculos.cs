@@ -32,18 +32,17 @@ public class ImpresionCalculos : MonoBehaviour
 
     }
     /// <summary>
-    /// Reads a Text component on each field's GameObject. That GameObject must carry one, or the
-    /// call throws.
+    /// Stores each field's own text.
     /// </summary>
     public void ImpresionAEB()
     {
-        PlayerPrefs.SetString("rozamientoAEB", rozamiento.GetComponent<Text>().text);
-        PlayerPrefs.SetString("masaAEB", masa.GetComponent<Text>().text);
-        PlayerPrefs.SetString("anguloA1AEB", anguloA1.GetComponent<Text>().text);
+        PlayerPrefs.SetString("rozamientoAEB", rozamiento.text);
+        PlayerPrefs.SetString("masaAEB", masa.text);
+        PlayerPrefs.SetString("anguloA1AEB", anguloA1.text);
         // The key is spelled "anguloa2AEB" with a lowercase a. Any reader must use exactly this
         // spelling.
-        PlayerPrefs.SetString("anguloa2AEB", anguloA2.GetComponent<Text>().text);
-        PlayerPrefs.SetString("LCAmarreAEB", LCAmarre.GetComponent<Text>().text);
+        PlayerPrefs.SetString("anguloa2AEB", anguloA2.text);
+        PlayerPrefs.SetString("LCAmarreAEB", LCAmarre.text);
 
     }
 }
