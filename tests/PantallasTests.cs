@@ -155,6 +155,20 @@ public class PantallasTests : Escena
     }
 
     /// <summary>
+    /// The texture that a sheet or instruction screen shows after the menu opened a method.
+    /// </summary>
+    static string ImagenTras(Action abrir, Type pantalla)
+    {
+        abrir();
+        Engine.Frame();
+        GameObject imagen = new GameObject("RawImage");
+        imagen.AddComponent<RawImage>();
+        imagen.AddComponent(pantalla);
+        Engine.Frame();
+        return Textura("RawImage");
+    }
+
+    /// <summary>
     /// The image that each instruction screen shows for load type 3, after the menu opened its
     /// method; ASEV and ASEVL reuse the ASED images, shifted from type 3 on.
     /// </summary>
@@ -170,16 +184,7 @@ public class PantallasTests : Escena
             (menu.AbrirPantallaASEVL, typeof(AyudaInstruccionASEVL), "micro_ASED_04"), (menu.AbrirPantallaADR, typeof(AyudaInstruccionADR), "micro_ADR_03"),
             (menu.AbrirPantallaAEB, typeof(AyudaInstruccionAEB), "micro_AEB_03"), (menu.AbrirPantallaAPR, typeof(AyudaInstruccionAPR), "micro_APR_03"),
         };
-        foreach (var caso in casos)
-        {
-            caso.abrir();
-            Engine.Frame();
-            GameObject imagen = new GameObject("RawImage");
-            imagen.AddComponent<RawImage>();
-            imagen.AddComponent(caso.instruccion);
-            Engine.Frame();
-            Assert.Equal(caso.imagen, Textura("RawImage"));
-        }
+        foreach (var caso in casos) Assert.Equal(caso.imagen, ImagenTras(caso.abrir, caso.instruccion));
     }
 
     [Fact]
@@ -213,16 +218,7 @@ public class PantallasTests : Escena
             (menu.AbrirPantallaADR, typeof(FichasTecnicasADR), "ficha_ADR_02"), (menu.AbrirPantallaADD, typeof(FichasTecnicasADD), "ficha_ADD_02"),
             (menu.AbrirPantallaAEB, typeof(FichasTecnicasAEB), "ficha_AEB_02"), (menu.AbrirPantallaAPR, typeof(FichasTecnicasAPR), "ficha_APR_02"),
         };
-        foreach (var caso in casos)
-        {
-            caso.abrir();
-            Engine.Frame();
-            GameObject imagen = new GameObject("RawImage");
-            imagen.AddComponent<RawImage>();
-            imagen.AddComponent(caso.ficha);
-            Engine.Frame();
-            Assert.Equal(caso.imagen, Textura("RawImage"));
-        }
+        foreach (var caso in casos) Assert.Equal(caso.imagen, ImagenTras(caso.abrir, caso.ficha));
     }
 
     [Fact]
