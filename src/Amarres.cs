@@ -39,7 +39,7 @@ public class Amarres : MonoBehaviour
             default:
                 InputField inputRozamiento = GameObject.Find("InputRozamiento").GetComponent<InputField>();
                 Debug.Log("rozamiento_else_antes = " + inputRozamiento.text);
-                inputRozamiento.text = "0.45";
+                inputRozamiento.text = 0.45f.ToString();
                 Amarres.rozamiento = 0.45f;
                 Debug.Log("rozamiento_else_despues = " + inputRozamiento.text);
 

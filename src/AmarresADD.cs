@@ -57,7 +57,7 @@ public class AmarresADD : MonoBehaviour
             // mass 1000, both angles 70.
             InputField inputRozamiento = GameObject.Find("InputRozamiento").GetComponent<InputField>();
             Debug.Log("rozamiento_else_antes = " + inputRozamiento.text);
-            inputRozamiento.text = "0.45";
+            inputRozamiento.text = 0.45f.ToString();
             AmarresADD.rozamiento = 0.45f;
             Debug.Log("rozamiento_else_despues = " + inputRozamiento.text);
 

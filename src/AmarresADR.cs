@@ -70,7 +70,7 @@ public class AmarresADR : MonoBehaviour {
 				var textMasa = GameObject.Find ("InputMasa").GetComponent<InputField> ();
 				var textAngulo = GameObject.Find ("InputAngulo").GetComponent<InputField> ();
 
-				textRozamiento.text = "0.45";
+				textRozamiento.text = 0.45f.ToString();
 				AmarresADR.rozamiento = 0.45f;
 
 				textMasa.text = "1000";

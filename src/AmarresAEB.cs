@@ -65,7 +65,7 @@ public class AmarresAEB : MonoBehaviour {
 			var textAnguloB = GameObject.Find ("InputAnguloB").GetComponent<InputField> ();
 			var textSTF = GameObject.Find ("InputSTF").GetComponent<InputField> ();
 			
-			textRozamiento.text = "0.45";
+			textRozamiento.text = 0.45f.ToString();
 			AmarresAEB.rozamiento = 0.45f;
 			
 			textMasa.text = "1000";

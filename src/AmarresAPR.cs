@@ -55,7 +55,7 @@ public class AmarresAPR : MonoBehaviour
         else
         {
             Debug.Log("estasDeVuelta false");
-            GameObject.Find("InputRozamiento").GetComponent<InputField>().text = "0.45";
+            GameObject.Find("InputRozamiento").GetComponent<InputField>().text = 0.45f.ToString();
             rozamiento = 0.45f;
             GameObject.Find("InputMasa").GetComponent<InputField>().text = "1000";
             masa = 1000;

@@ -105,7 +105,7 @@ public class AmarresASEV : MonoBehaviour {
 			GameObject inputRozamiento = GameObject.Find("InputRozamiento");
 			// Default inputs: friction 0.45, 1000 kg, 70°, STF 500, LC 2500, 1×1×1. With these,
 			// CalcularAmarresASEV recommends 2 straps, all of them driven by longitudinal sliding.
-			inputRozamiento.GetComponent<InputField>().text = "0.45";
+			inputRozamiento.GetComponent<InputField>().text = 0.45f.ToString();
 			rozamiento = 0.45f;
 			Debug.Log("rozamiento_else_despues = " + inputRozamiento.GetComponent<InputField>().text);
 			

@@ -68,7 +68,7 @@ public class AmarresASEVL : MonoBehaviour
             // First entry: write each default both to the field and to its static, so the
             // calculation works even if the user edits nothing.
             Debug.Log("estasDeVuelta false");
-            GameObject.Find("InputRozamiento").GetComponent<InputField>().text = "0.45";
+            GameObject.Find("InputRozamiento").GetComponent<InputField>().text = 0.45f.ToString();
             rozamiento = 0.45f;
             GameObject.Find("InputMasa").GetComponent<InputField>().text = "1000";
             masa = 1000;

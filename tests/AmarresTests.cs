@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -9,7 +11,8 @@ public class AmarresTests : Escena
 {
     public AmarresTests()
     {
-        Amarres.estasDeVuelta = false;
+        Amarres.estasDeVuelta = AmarresASEV.estasDeVuelta = AmarresASEVL.estasDeVuelta = AmarresADR.estasDeVuelta = false;
+        AmarresADD.estasDeVuelta = AmarresAEB.estasDeVuelta = AmarresAPR.estasDeVuelta = false;
     }
 
     [Fact]
@@ -106,5 +109,43 @@ public class AmarresTests : Escena
 
         Assert.Throws<FormatException>(() => pantalla.FinEdicionValorMasa());
         Assert.Equal(1000f, Amarres.masa);
+    }
+
+    /// <summary>
+    /// On a device whose decimal mark is a comma, the default friction that each screen shows
+    /// reads back as 0.45 when the edit ends.
+    /// </summary>
+    [Fact]
+    public void ElRozamientoPorDefectoSeLeeConLaComaDelDispositivo()
+    {
+        CultureInfo cultura = CultureInfo.CurrentCulture;
+        CultureInfo coma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        coma.NumberFormat.NumberDecimalSeparator = ",";
+        coma.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = coma;
+        try
+        {
+            var casos = new (Action terminar, Func<float> rozamiento)[]
+            {
+                (() => Pantalla<Amarres>().FinEdicionValorRozamiento(), () => Amarres.rozamiento),
+                (() => Pantalla<AmarresASEV>().FinEdicionValorRozamiento(), () => AmarresASEV.rozamiento),
+                (() => Pantalla<AmarresASEVL>().FinEdicionValorRozamiento(), () => AmarresASEVL.rozamiento),
+                (() => Pantalla<AmarresADR>().FinEdicionValorRozamiento(), () => AmarresADR.rozamiento),
+                (() => Pantalla<AmarresADD>().FinEdicionValorRozamiento(), () => AmarresADD.rozamiento),
+                (() => Pantalla<AmarresAEB>().FinEdicionValorRozamiento(), () => AmarresAEB.rozamiento),
+                (() => Pantalla<AmarresAPR>().FinEdicionValorRozamiento(), () => AmarresAPR.rozamiento),
+            };
+            foreach (var caso in casos)
+            {
+                caso.terminar();
+                Assert.Equal(0.45f, caso.rozamiento());
+                SceneManager.LoadScene("Otra");
+                Engine.Frame();
+            }
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = cultura;
+        }
     }
 }
