@@ -223,18 +223,18 @@ public class Amarres : MonoBehaviour
     }
 
     /// <summary>
-    /// float.Parse throws on empty or non-numeric text, and the static then keeps its old value.
-    /// Parsing follows the current culture, as does the ToString used to fill the field.
+    /// Empty or non-numeric text keeps the static and writes it back to the field. Parsing follows
+    /// the current culture, as does the ToString used to fill the field.
     /// </summary>
     public void FinEdicionValorRozamiento(){
         GameObject objeto = GameObject.Find("InputRozamiento");
-        Amarres.rozamiento = float.Parse(objeto.GetComponent<InputField>().text);
+        Amarres.rozamiento = CampoNumerico.Leer(objeto.GetComponent<InputField>(), Amarres.rozamiento);
     }
 
     public void FinEdicionValorMasa()
     {
         GameObject objeto = GameObject.Find("InputMasa");
-        Amarres.masa = float.Parse(objeto.GetComponent<InputField>().text);
+        Amarres.masa = CampoNumerico.Leer(objeto.GetComponent<InputField>(), Amarres.masa);
     }
 
     /// <summary>
@@ -244,7 +244,7 @@ public class Amarres : MonoBehaviour
     public void FinEdicionValorAngulo()
     {
         InputField objeto = GameObject.Find("InputAngulo").GetComponent<InputField>();
-        Amarres.angulo = float.Parse(objeto.text);
+        Amarres.angulo = CampoNumerico.Leer(objeto, Amarres.angulo);
         if (Amarres.angulo > 90f) {
             Amarres.angulo = 90;
             objeto.text = "90";
@@ -259,7 +259,7 @@ public class Amarres : MonoBehaviour
     public void FinEdicionValorAnguloB()
     {
         InputField objeto = GameObject.Find("InputAnguloB").GetComponent<InputField>();
-        Amarres.angulob = float.Parse(objeto.text);
+        Amarres.angulob = CampoNumerico.Leer(objeto, Amarres.angulob);
         if (Amarres.angulob > 90f)
         {
             Amarres.angulob = 90;
@@ -275,7 +275,7 @@ public class Amarres : MonoBehaviour
     public void FinEdicionValorSTF()
     {
         GameObject objeto = GameObject.Find("InputSTF");
-        Amarres.stf = float.Parse(objeto.GetComponent<InputField>().text);
+        Amarres.stf = CampoNumerico.Leer(objeto.GetComponent<InputField>(), Amarres.stf);
     }
 
     /// <summary>

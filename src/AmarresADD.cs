@@ -224,14 +224,14 @@ public class AmarresADD : MonoBehaviour
     public void FinEdicionValorRozamiento()
     {
         GameObject objeto = GameObject.Find("InputRozamiento");
-        // float.Parse throws on empty or non-numeric text, and the static keeps its old value.
-        AmarresADD.rozamiento = float.Parse(objeto.GetComponent<InputField>().text);
+        // Empty or non-numeric text keeps the static and writes it back to the field.
+        AmarresADD.rozamiento = CampoNumerico.Leer(objeto.GetComponent<InputField>(), AmarresADD.rozamiento);
     }
 
     public void FinEdicionValorMasa()
     {
         GameObject objeto = GameObject.Find("InputMasa");
-        AmarresADD.masa = float.Parse(objeto.GetComponent<InputField>().text);
+        AmarresADD.masa = CampoNumerico.Leer(objeto.GetComponent<InputField>(), AmarresADD.masa);
     }
 
     /// <summary>
@@ -241,7 +241,7 @@ public class AmarresADD : MonoBehaviour
     public void FinEdicionValorAngulo()
     {
         InputField objeto = GameObject.Find("InputAngulo").GetComponent<InputField>();
-        AmarresADD.angulo = float.Parse(objeto.text);
+        AmarresADD.angulo = CampoNumerico.Leer(objeto, AmarresADD.angulo);
         if (AmarresADD.angulo > 90f)
         {
             AmarresADD.angulo = 90;
@@ -258,7 +258,7 @@ public class AmarresADD : MonoBehaviour
     {
         Debug.Log("FinEdicionValorAnguloB");
         InputField objeto = GameObject.Find("InputAnguloB").GetComponent<InputField>();
-        AmarresADD.angulob = float.Parse(objeto.text);
+        AmarresADD.angulob = CampoNumerico.Leer(objeto, AmarresADD.angulob);
         if (AmarresADD.angulob > 90f)
         {
             AmarresADD.angulob = 90;

@@ -231,20 +231,20 @@ public class AmarresADR : MonoBehaviour {
 	}
 	
 	public void FinEdicionValorRozamiento(){
-		var temp = GameObject.Find ("InputRozamiento").GetComponent<InputField>().text;
-		// float.Parse throws on empty or non-numeric text and uses the device culture, so "0.45"
-		// may fail where the decimal separator is a comma.
-		AmarresADR.rozamiento = float.Parse(temp);
+		var temp = GameObject.Find ("InputRozamiento").GetComponent<InputField>();
+		// Empty or non-numeric text keeps the static and writes it back to the field. Parsing
+		// uses the device culture, as the default and the restore write it.
+		AmarresADR.rozamiento = CampoNumerico.Leer(temp, AmarresADR.rozamiento);
 	}
 	
 	public void FinEdicionValorMasa(){
-		var temp = GameObject.Find ("InputMasa").GetComponent<InputField>().text;
-		AmarresADR.masa = float.Parse(temp);
+		var temp = GameObject.Find ("InputMasa").GetComponent<InputField>();
+		AmarresADR.masa = CampoNumerico.Leer(temp, AmarresADR.masa);
 	}	
 	
 	public void FinEdicionValorAngulo(){
 		var temp = GameObject.Find ("InputAngulo").GetComponent<InputField>();
-		AmarresADR.angulo = float.Parse(temp.text);
+		AmarresADR.angulo = CampoNumerico.Leer(temp, AmarresADR.angulo);
 
 		// Clamps the angle to the range 0 to 90 degrees and writes the clamped value back to the
 		// field.

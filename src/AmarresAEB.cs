@@ -261,18 +261,18 @@ public class AmarresAEB : MonoBehaviour {
 	}
 	
 	public void FinEdicionValorRozamiento(){
-		var temp = GameObject.Find ("InputRozamiento").GetComponent<InputField>().text;
-		AmarresAEB.rozamiento = float.Parse(temp);
+		var temp = GameObject.Find ("InputRozamiento").GetComponent<InputField>();
+		AmarresAEB.rozamiento = CampoNumerico.Leer(temp, AmarresAEB.rozamiento);
 	}
 	
 	public void FinEdicionValorMasa(){
-		var temp = GameObject.Find ("InputMasa").GetComponent<InputField>().text;
-		AmarresAEB.masa = float.Parse(temp);
+		var temp = GameObject.Find ("InputMasa").GetComponent<InputField>();
+		AmarresAEB.masa = CampoNumerico.Leer(temp, AmarresAEB.masa);
 	}	
 	
 	public void FinEdicionValorAngulo(){
 		var temp = GameObject.Find ("InputAngulo").GetComponent<InputField>();
-		AmarresAEB.angulo = float.Parse(temp.text);
+		AmarresAEB.angulo = CampoNumerico.Leer(temp, AmarresAEB.angulo);
 		
 		if (AmarresAEB.angulo > 90){
 			AmarresAEB.angulo = 90;
@@ -287,7 +287,7 @@ public class AmarresAEB : MonoBehaviour {
 	
 	public void FinEdicionValorAnguloB(){
 		var temp = GameObject.Find ("InputAnguloB").GetComponent<InputField>();
-		AmarresAEB.angulob = float.Parse(temp.text);
+		AmarresAEB.angulob = CampoNumerico.Leer(temp, AmarresAEB.angulob);
 		
 		if (AmarresAEB.angulob > 90){
 			AmarresAEB.angulob = 90;
@@ -301,22 +301,22 @@ public class AmarresAEB : MonoBehaviour {
 	}
 	
 	public void FinEdicionValorSTF(){
-		var temp = GameObject.Find ("InputSTF").GetComponent<InputField>().text;
-		// Parse throws on empty or non-numeric text, and the result follows the device culture.
-		AmarresAEB.stf = float.Parse(temp);
+		var temp = GameObject.Find ("InputSTF").GetComponent<InputField>();
+		// Empty or non-numeric text keeps the static and writes it back to the field.
+		AmarresAEB.stf = CampoNumerico.Leer(temp, AmarresAEB.stf);
 	}
 	
 	/// <summary>
 	/// ancho and alto are stored but do not feed the calculation or the report.
 	/// </summary>
 	public void FinEdicionValorAncho(){
-		var temp = GameObject.Find ("InputAncho").GetComponent<InputField>().text;
-		AmarresAEB.ancho = float.Parse(temp);
+		var temp = GameObject.Find ("InputAncho").GetComponent<InputField>();
+		AmarresAEB.ancho = CampoNumerico.Leer(temp, AmarresAEB.ancho);
 	}
 	
 	public void FinEdicionValorAlto(){
-		var temp = GameObject.Find ("InputAlto").GetComponent<InputField>().text;
-		AmarresAEB.alto = float.Parse(temp);
+		var temp = GameObject.Find ("InputAlto").GetComponent<InputField>();
+		AmarresAEB.alto = CampoNumerico.Leer(temp, AmarresAEB.alto);
 	}
 
 	/// <summary>

@@ -247,9 +247,9 @@ public class AmarresAPR : MonoBehaviour
     {
         GameObject go = GameObject.Find("InputRozamiento");
         InputField field = go.GetComponent<InputField>();
-        // float.Parse throws on empty or non-numeric text and reads the decimal separator from the
-        // current culture.
-        rozamiento = float.Parse(field.text);
+        // Empty or non-numeric text keeps rozamiento and writes it back to the field; the decimal
+        // separator is the current culture's.
+        rozamiento = CampoNumerico.Leer(field, rozamiento);
     }
     
     public void FinEdicionValorMasa()
@@ -257,14 +257,14 @@ public class AmarresAPR : MonoBehaviour
         GameObject go = GameObject.Find("InputMasa");
         InputField field = go.GetComponent<InputField>();
         
-        masa = float.Parse(field.text);
+        masa = CampoNumerico.Leer(field, masa);
     }
     
     public void FinEdicionValorAngulo()
     {
         GameObject go = GameObject.Find("InputAngulo");
         InputField field = go.GetComponent<InputField>();
-        angulo = float.Parse(field.text);
+        angulo = CampoNumerico.Leer(field, angulo);
         // Clamps the angle to the range 0 to 90 degrees. Zero and negative values become 0.
         if (angulo > 90)
         {
@@ -285,7 +285,7 @@ public class AmarresAPR : MonoBehaviour
         GameObject go = GameObject.Find("InputAngulob");
         InputField field = go.GetComponent<InputField>();
 
-        angulob = float.Parse(field.text);
+        angulob = CampoNumerico.Leer(field, angulob);
         // Same 0 to 90 degree clamp as the first angle.
         if (angulob > 90)
         {
@@ -304,7 +304,7 @@ public class AmarresAPR : MonoBehaviour
     {
         GameObject go = GameObject.Find("InputSTF");
         InputField field = go.GetComponent<InputField>();
-        stf = float.Parse(field.text);
+        stf = CampoNumerico.Leer(field, stf);
     }
 
     public void FinEdicionValorAncho()
@@ -312,7 +312,7 @@ public class AmarresAPR : MonoBehaviour
         GameObject go = GameObject.Find("InputAncho");
         InputField field = go.GetComponent<InputField>();
         
-        ancho = float.Parse(field.text);
+        ancho = CampoNumerico.Leer(field, ancho);
     }
     
     public void FinEdicionValorAlto()
@@ -320,7 +320,7 @@ public class AmarresAPR : MonoBehaviour
         GameObject go = GameObject.Find("InputAlto");
         InputField field = go.GetComponent<InputField>();
         
-        alto = float.Parse(field.text);
+        alto = CampoNumerico.Leer(field, alto);
     }
 
     public void CalcularAmarresAPR()

@@ -320,22 +320,22 @@ public class AmarresASEV : MonoBehaviour {
 	{		
 		GameObject inputRozamiento = GameObject.Find("InputRozamiento");
 		Debug.Log("Esto es lo que hay en el campo rozamiento = " + inputRozamiento.GetComponent<InputField>().text);
-        // float.Parse throws on empty or non-numeric text. When it throws, rozamiento keeps its
-        // last value.
-        rozamiento = float.Parse(inputRozamiento.GetComponent<InputField>().text);
+        // Empty or non-numeric text keeps rozamiento and writes its last value back to the
+        // field.
+        rozamiento = CampoNumerico.Leer(inputRozamiento.GetComponent<InputField>(), rozamiento);
         Debug.Log("Y Esto es lo que hay en la variable rozamiento = " + rozamiento);
 	}
 	
 	public void FinEdicionValorMasa()
 	{		
 		GameObject inputMasa = GameObject.Find("InputMasa");
-		masa = float.Parse(inputMasa.GetComponent<InputField>().text);
+		masa = CampoNumerico.Leer(inputMasa.GetComponent<InputField>(), masa);
 	}
 	
 	public void FinEdicionValorAngulo()
 	{		
 		GameObject inputAngulo = GameObject.Find("InputAngulo");
-		angulo = float.Parse(inputAngulo.GetComponent<InputField>().text);
+		angulo = CampoNumerico.Leer(inputAngulo.GetComponent<InputField>(), angulo);
 		
 		// The angle is held to 0..90 degrees, so its sine is never negative in the formulas.
 		if(angulo > 90)
@@ -353,13 +353,13 @@ public class AmarresASEV : MonoBehaviour {
 	public void FinEdicionValorSTF()
 	{	
 		GameObject inputSTF = GameObject.Find("InputSTF");
-		stf = float.Parse(inputSTF.GetComponent<InputField>().text);
+		stf = CampoNumerico.Leer(inputSTF.GetComponent<InputField>(), stf);
 	}
 	
 	public void FinEdicionValorLC()
 	{
 		GameObject inputSTF = GameObject.Find("InputSTF");
-		stf = float.Parse(inputSTF.GetComponent<InputField>().text);		
+		stf = CampoNumerico.Leer(inputSTF.GetComponent<InputField>(), stf);		
 		
 		GameObject inputLC = GameObject.Find("InputLC");
 		
@@ -367,7 +367,7 @@ public class AmarresASEV : MonoBehaviour {
 		// LC is forced between 2·STF and 10·STF. With STF 500, an LC of 6000 becomes 5000 and one
 		// of 800 becomes 1000. The upper bound is applied first, so the lower bound wins if the
 		// two ever cross. STF is re-read here so the limits use the current field text.
-		if((float.Parse(inputLC.GetComponent<InputField>().text)) >= (10 * stf))
+		if((CampoNumerico.Leer(inputLC.GetComponent<InputField>(), lc)) >= (10 * stf))
 		{
 			inputLC.GetComponent<InputField>().text = (10 * stf) + "";
 		}
@@ -377,25 +377,25 @@ public class AmarresASEV : MonoBehaviour {
 			inputLC.GetComponent<InputField>().text = (2 * stf) + "";
 		}
 		
-		lc = float.Parse(inputLC.GetComponent<InputField>().text);
+		lc = CampoNumerico.Leer(inputLC.GetComponent<InputField>(), lc);
 	}
 	
 	public void FinEdicionValorAncho()
 	{		
 		GameObject inputAncho = GameObject.Find("InputAncho");
-		ancho = float.Parse(inputAncho.GetComponent<InputField>().text);
+		ancho = CampoNumerico.Leer(inputAncho.GetComponent<InputField>(), ancho);
 	}
 
 	public void FinEdicionValorAlto()
 	{		
 		GameObject inputAlto = GameObject.Find("InputAlto");
-		alto = float.Parse(inputAlto.GetComponent<InputField>().text);
+		alto = CampoNumerico.Leer(inputAlto.GetComponent<InputField>(), alto);
 	}
 	
 	public void FinEdicionValorLargo()
 	{		
 		GameObject inputLargo = GameObject.Find("InputLargo");
-		largo = float.Parse(inputLargo.GetComponent<InputField>().text);
+		largo = CampoNumerico.Leer(inputLargo.GetComponent<InputField>(), largo);
 	}
 
 

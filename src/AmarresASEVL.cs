@@ -197,20 +197,21 @@ public class AmarresASEVL : MonoBehaviour
     }
 
     /// <summary>
-    /// float.Parse throws FormatException on empty or non-numeric text and follows the device
-    /// culture's decimal separator. The same holds for the other end-of-edit handlers.
+    /// Empty or non-numeric text keeps the static and writes it back to the field, and numbers
+    /// follow the device culture's decimal separator. The same holds for the other end-of-edit
+    /// handlers.
     /// </summary>
     public void FinEdicionValorRozamiento(){
-        rozamiento = float.Parse(GameObject.Find("InputRozamiento").GetComponent<InputField>().text);
+        rozamiento = CampoNumerico.Leer(GameObject.Find("InputRozamiento").GetComponent<InputField>(), rozamiento);
     }
 
     public void FinEdicionValorMasa(){
-        masa = float.Parse(GameObject.Find("InputMasa").GetComponent<InputField>().text);
+        masa = CampoNumerico.Leer(GameObject.Find("InputMasa").GetComponent<InputField>(), masa);
     }
 
     public void FinEdicionValorAngulo(){
         InputField iAn = GameObject.Find("InputAngulo").GetComponent<InputField>();
-        angulo = float.Parse(iAn.text);
+        angulo = CampoNumerico.Leer(iAn, angulo);
         // The angle is kept within 0–90 degrees; values above 90 are pulled down to 90.
         if(angulo > 90){
             angulo = 90;
@@ -225,29 +226,29 @@ public class AmarresASEVL : MonoBehaviour
     }
 
     public void FinEdicionValorSTF(){
-        stf = float.Parse(GameObject.Find("InputSTF").GetComponent<InputField>().text);
+        stf = CampoNumerico.Leer(GameObject.Find("InputSTF").GetComponent<InputField>(), stf);
     }
 
         public void FinEdicionValorLC(){
-        stf = float.Parse(GameObject.Find("InputSTF").GetComponent<InputField>().text);
+        stf = CampoNumerico.Leer(GameObject.Find("InputSTF").GetComponent<InputField>(), stf);
         InputField thisLC = GameObject.Find("InputLC").GetComponent<InputField>();
         // Clamps the text to the range 2·stf to 10·stf; with stf = 500 that is 1000–5000. The
         // upper bound is checked first, so if stf is negative the lower bound wins.
-        if(float.Parse(thisLC.text) >= 10 * stf){
+        if(CampoNumerico.Leer(thisLC, lc) >= 10 * stf){
             thisLC.text = (10 * stf).ToString();
         }
         if(float.Parse(thisLC.text) <= 2 * stf){
             thisLC.text = (2 * stf).ToString();
         }
-        lc = float.Parse(thisLC.text);
+        lc = CampoNumerico.Leer(thisLC, lc);
     }
 
     public void FinEdicionValorLargo(){
-        largo = float.Parse(GameObject.Find("InputLargo").GetComponent<InputField>().text);
+        largo = CampoNumerico.Leer(GameObject.Find("InputLargo").GetComponent<InputField>(), largo);
     }
 
     public void FinEdicionValorAlto(){
-        alto = float.Parse(GameObject.Find("InputAlto").GetComponent<InputField>().text);
+        alto = CampoNumerico.Leer(GameObject.Find("InputAlto").GetComponent<InputField>(), alto);
     }
 
    /// <summary>

@@ -102,13 +102,25 @@ public class AmarresTests : Escena
     }
 
     [Fact]
-    public void UnCampoNoNumericoLanzaYElValorSigueIgual()
+    public void UnCampoVacioONoNumericoVuelveAMostrarElValorEnUso()
     {
         Amarres pantalla = Pantalla<Amarres>();
-        Escribir("InputMasa", "mil");
+        AmarresAPR apr = GameObject.Find("Pantalla").AddComponent<AmarresAPR>();
+        AmarresASEV asev = GameObject.Find("Pantalla").AddComponent<AmarresASEV>();
+        Engine.Frame();
 
-        Assert.Throws<FormatException>(() => pantalla.FinEdicionValorMasa());
+        Escribir("InputMasa", "mil");
+        pantalla.FinEdicionValorMasa();
         Assert.Equal(1000f, Amarres.masa);
+        Assert.Equal("1000", Campo("InputMasa"));
+        Escribir("InputRozamiento", "");
+        apr.FinEdicionValorRozamiento();
+        Assert.Equal(0.45f, AmarresAPR.rozamiento);
+        Assert.Equal("0.45", Campo("InputRozamiento"));
+        Escribir("InputLC", "");
+        asev.FinEdicionValorLC();
+        Assert.Equal(2500f, AmarresASEV.lc);
+        Assert.Equal("2500", Campo("InputLC"));
     }
 
     /// <summary>
