@@ -71,7 +71,7 @@ public class Amarres : MonoBehaviour
             // the defaults.
             case true:
                 GameObject objetoSuperficie = GameObject.Find("DropboxSuperficie");
-                objetoSuperficie.GetComponent<Dropdown>().value = Amarres.seleccionSuperficie;
+                objetoSuperficie.GetComponent<Dropdown>().SetValueWithoutNotify(Amarres.seleccionSuperficie);
                 GameObject objetoTipoCarga = GameObject.Find("DropboxTipoCarga");
                 Debug.Log("Selección tipo de carga: " + objetoTipoCarga.GetComponent<Dropdown>().value);
                 objetoTipoCarga.GetComponent<Dropdown>().value = Amarres.seleccionTipoCarga;

@@ -43,7 +43,7 @@ public class AmarresADD : MonoBehaviour
         {
             Debug.Log("estasDeVuelta true");
             GameObject objetoSuperficie = GameObject.Find("DropboxSuperficie");
-            objetoSuperficie.GetComponent<Dropdown>().value = AmarresADD.seleccionSuperficie;
+            objetoSuperficie.GetComponent<Dropdown>().SetValueWithoutNotify(AmarresADD.seleccionSuperficie);
             GameObject.Find("InputRozamiento").GetComponent<InputField>().text = AmarresADD.rozamiento.ToString();
             GameObject.Find("InputMasa").GetComponent<InputField>().text = AmarresADD.masa.ToString();
             GameObject.Find("InputAngulo").GetComponent<InputField>().text = AmarresADD.angulo.ToString();

@@ -29,8 +29,8 @@ public class AmarresADR : MonoBehaviour {
 		Debug.Log ("ancho = " + AmarresADR.ancho.ToString ());
 		Debug.Log ("alto = " + AmarresADR.alto.ToString ());
 
-		// On return, dropdowns and fields are refilled from the statics. Setting a dropdown value
-		// can fire its change handler, which rewrites rozamiento from the table.
+		// On return, dropdowns and fields are refilled from the statics. The surface is set without
+		// firing its change handler, which would rewrite rozamiento from the table.
 		if (AmarresADR.estasDeVuelta == true) {
 			
 			Debug.Log ("estasDeVuelta true");
@@ -39,7 +39,7 @@ public class AmarresADR : MonoBehaviour {
 
 				var dropdownSuperficie = GameObject.Find("DropboxSuperficie").GetComponent<Dropdown>();
 
-				dropdownSuperficie.value = AmarresADR.seleccionSuperficie;
+				dropdownSuperficie.SetValueWithoutNotify(AmarresADR.seleccionSuperficie);
 
 				// Tipo de carga
 

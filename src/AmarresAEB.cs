@@ -31,15 +31,15 @@ public class AmarresAEB : MonoBehaviour {
 		Debug.Log ("ancho = " + AmarresAEB.ancho.ToString ());
 		Debug.Log ("alto = " + AmarresAEB.alto.ToString ());
 		
-		// Restores all five inputs. The dropdown assignment can fire CambioValorSuperficie and
-		// reset rozamiento from the table.
+		// Restores all five inputs. The surface is set without firing CambioValorSuperficie, which
+		// would reset rozamiento from the table.
 		if (AmarresAEB.estasDeVuelta == true) {
 			
 			Debug.Log ("estasDeVuelta true");
 
 			var dropdownSuperficie = GameObject.Find("DropboxSuperficie").GetComponent<Dropdown>();
 
-			dropdownSuperficie.value = AmarresAEB.seleccionSuperficie;
+			dropdownSuperficie.SetValueWithoutNotify(AmarresAEB.seleccionSuperficie);
 			
 			var textRozamiento = GameObject.Find ("InputRozamiento").GetComponent<InputField> ();
 			var textMasa = GameObject.Find ("InputMasa").GetComponent<InputField> ();

@@ -44,7 +44,7 @@ public class AmarresAPR : MonoBehaviour
         if (estasDeVuelta == true)
         {
             Debug.Log("estasDeVuelta true");
-            GameObject.Find("DropboxSuperficie").GetComponent<Dropdown>().value = seleccionSuperficie;
+            GameObject.Find("DropboxSuperficie").GetComponent<Dropdown>().SetValueWithoutNotify(seleccionSuperficie);
             GameObject.Find("InputRozamiento").GetComponent<InputField>().text = rozamiento.ToString();
             GameObject.Find("InputMasa").GetComponent<InputField>().text = masa.ToString();
             GameObject.Find("InputAngulo").GetComponent<InputField>().text = angulo.ToString();

@@ -72,7 +72,7 @@ public class AmarresASEV : MonoBehaviour {
 			Debug.Log("estasDeVuelta true");
 			
 			GameObject dropboxSuperficie = GameObject.Find("DropboxSuperficie");
-			dropboxSuperficie.GetComponent<Dropdown>().value = seleccionSuperficie;
+			dropboxSuperficie.GetComponent<Dropdown>().SetValueWithoutNotify(seleccionSuperficie);
 			
 			GameObject inputRozamiento = GameObject.Find("InputRozamiento");
 			inputRozamiento.GetComponent<InputField>().text = rozamiento + "";

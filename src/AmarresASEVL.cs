@@ -45,12 +45,12 @@ public class AmarresASEVL : MonoBehaviour
         Debug.Log("lc = " + lc);
         Debug.Log("largo = " + largo);
         Debug.Log("alto = " + alto);
-        // Coming back from a help screen: copy the stored values back into the widgets. Setting
-        // the dropdown values here may fire their change callbacks.
+        // Coming back from a help screen: copy the stored values back into the widgets. The
+        // surface is set without its change callback, which would overwrite rozamiento.
         if (estasDeVuelta)
         {
             Debug.Log("estasDeVuelta true");
-            GameObject.Find("DropboxSuperficie").GetComponent<Dropdown>().value = seleccionSuperficie;
+            GameObject.Find("DropboxSuperficie").GetComponent<Dropdown>().SetValueWithoutNotify(seleccionSuperficie);
             GameObject dbTC = GameObject.Find("DropboxTipoCarga");
             Debug.Log("Selección tipo de carga: " + dbTC.GetComponent<Dropdown>().value);
             dbTC.GetComponent<Dropdown>().value = seleccionTipoCarga;

@@ -721,3 +721,26 @@ namespace UnityEngine
         public byte[] bytes { get; }
     }
 }
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    /// <summary>
+    /// The listeners that a scene wires to a widget's event, called in the order they were added.
+    /// </summary>
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> oyentes = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call)
+        {
+            oyentes.Add(call);
+        }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (UnityAction<T0> oyente in oyentes.ToList()) oyente(arg0);
+        }
+    }
+}

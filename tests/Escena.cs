@@ -46,16 +46,19 @@ public abstract class Escena : IDisposable
 
     /// <summary>
     /// A calculation screen: every field, dropdown, image and result text that the Amarres*
-    /// scripts look up, and the script itself; then the first frame, which runs its Start.
+    /// scripts look up, and the script itself, with each dropdown calling its change handler as
+    /// the scene wires it; then the first frame, which runs its Start.
     /// </summary>
     protected static T Pantalla<T>() where T : MonoBehaviour
     {
         foreach (string nombre in Campos) new GameObject(nombre).AddComponent<InputField>();
-        new GameObject("DropboxSuperficie").AddComponent<Dropdown>();
-        new GameObject("DropboxTipoCarga").AddComponent<Dropdown>();
+        Dropdown superficie = new GameObject("DropboxSuperficie").AddComponent<Dropdown>();
+        Dropdown tipoCarga = new GameObject("DropboxTipoCarga").AddComponent<Dropdown>();
         new GameObject("ImageAmarre").AddComponent<RawImage>();
         foreach (string nombre in Textos) new GameObject(nombre).AddComponent<Text>();
         T pantalla = new GameObject("Pantalla").AddComponent<T>();
+        superficie.onValueChanged.AddListener(i => typeof(T).GetMethod("CambioValorSuperficie").Invoke(pantalla, null));
+        tipoCarga.onValueChanged.AddListener(i => typeof(T).GetMethod("CambioValorTipoCarga").Invoke(pantalla, null));
         Engine.Frame();
         return pantalla;
     }

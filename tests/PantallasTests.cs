@@ -116,17 +116,25 @@ public class PantallasTests : Escena
         }
     }
 
+    /// <summary>
+    /// Restoring the surface must not put its table friction over the one the user typed.
+    /// </summary>
     [Fact]
     public void CadaPantallaRestauraSusDatosAlVolver()
     {
         Amarres.masa = AmarresASEV.masa = AmarresASEVL.masa = AmarresADR.masa = 1234;
         AmarresADD.masa = AmarresAEB.masa = AmarresAPR.masa = 1234;
+        Amarres.rozamiento = AmarresASEV.rozamiento = AmarresASEVL.rozamiento = AmarresADR.rozamiento = 0.5f;
+        AmarresADD.rozamiento = AmarresAEB.rozamiento = AmarresAPR.rozamiento = 0.5f;
+        Amarres.seleccionSuperficie = AmarresASEV.seleccionSuperficie = AmarresASEVL.seleccionSuperficie = AmarresADR.seleccionSuperficie = 13;
+        AmarresADD.seleccionSuperficie = AmarresAEB.seleccionSuperficie = AmarresAPR.seleccionSuperficie = 13;
         Amarres.estasDeVuelta = AmarresASEV.estasDeVuelta = AmarresASEVL.estasDeVuelta = AmarresADR.estasDeVuelta = true;
         AmarresADD.estasDeVuelta = AmarresAEB.estasDeVuelta = AmarresAPR.estasDeVuelta = true;
         foreach (Func<MonoBehaviour> pantalla in new Func<MonoBehaviour>[] { Pantalla<Amarres>, Pantalla<AmarresASEV>, Pantalla<AmarresASEVL>, Pantalla<AmarresADR>, Pantalla<AmarresADD>, Pantalla<AmarresAEB>, Pantalla<AmarresAPR> })
         {
             pantalla();
             Assert.Equal("1234", Campo("InputMasa"));
+            Assert.Equal("0.5", Campo("InputRozamiento"));
             UnityEngine.SceneManagement.SceneManager.LoadScene("Otra");
             Engine.Frame();
         }
