@@ -345,13 +345,13 @@ public class AmarresAPR : MonoBehaviour
         //Formula del documento técnico Cintas uretano APR = masa * 9,81 * (0,8-0,75 * rozamiento) / / (2 * stf * 10 / 4 * (sen(angulo * pi / 180) * 0,75 * rozamiento + cos(angulo * pi / 180) * cos(angulob * pi / 180)))
 
         numerador = masa * 9.81f * (0.8f - 0.75f * rozamiento);
-        // This is the denominator of the formula above with 2 * stf * 10 multiplied into both
-        // terms. The division by 4 shown in the formula does not appear in the code. With the
-        // defaults (rozamiento 0.45, masa 1000, angles 70 and 25, stf 2500), the numerator is 9810
-        // * 0.4625 = 4537.1. The denominator is 50000 * (0.9397 * 0.3375 + 0.3420 * 0.9063) ≈
-        // 31356. When stf is 0 the denominator is 0 and resultado is not a finite number.
-        denominador = (2 * stf * 10 * Mathf.Sin(gradosArcoAPR) * 0.75f * rozamiento + 2 * stf * 10 * Mathf.Cos(gradosArcoAPR) * Mathf.Cos(gradosArco2));
-        // With the defaults above, resultado ≈ 0.145.
+        // This is the denominator of the formula above with 2 * stf * 10 / 4 multiplied into both
+        // terms. With the defaults (rozamiento 0.45, masa 1000, angles 70 and 25, stf 2500), the
+        // numerator is 9810 * 0.4625 = 4537.1. The denominator is 12500 * (0.9397 * 0.3375 +
+        // 0.3420 * 0.9063) ≈ 7839. When stf is 0 the denominator is 0 and resultado is not a
+        // finite number.
+        denominador = (2 * stf * 10 / 4 * Mathf.Sin(gradosArcoAPR) * 0.75f * rozamiento + 2 * stf * 10 / 4 * Mathf.Cos(gradosArcoAPR) * Mathf.Cos(gradosArco2));
+        // With the defaults above, resultado ≈ 0.579.
         resultado = numerador / denominador;
 
         //print parametros
@@ -361,7 +361,7 @@ public class AmarresAPR : MonoBehaviour
         Debug.Log("Resultado amarres redondeado = " + Mathf.CeilToInt(resultado));
 
         // Rounds up so that a fractional need still counts as a whole extra pair. For example,
-        // 0.145 becomes 1 and 2.01 becomes 3, while an exact 3.0 stays 3.
+        // 0.579 becomes 1 and 2.01 becomes 3, while an exact 3.0 stays 3.
         string resultadoCuantasCintas = Mathf.CeilToInt(resultado).ToString();
 
         GameObject.Find("TextResultado").GetComponent<Text>().text = "PARES DE CINTAS NECESARIAS: "+ resultadoCuantasCintas + " PARES.";

@@ -164,12 +164,12 @@ public class MetodosTests : Escena
         pantalla.FinEdicionValorMasa();
         pantalla.CalcularAmarresAPR();
 
-        Assert.Equal("PARES DE CINTAS NECESARIAS: 2 PARES.", Texto("TextResultado"));
+        Assert.Equal("PARES DE CINTAS NECESARIAS: 6 PARES.", Texto("TextResultado"));
 
         pantalla.ImpresionAPR();
         Assert.Equal("APR", PlayerPrefs.GetString("impresion"));
         Assert.Equal(2500f, PlayerPrefs.GetFloat("LCAmarreAPR"));
-        Assert.InRange(PlayerPrefs.GetFloat("resultadoAPR_valor"), 1.44f, 1.46f);
+        Assert.InRange(PlayerPrefs.GetFloat("resultadoAPR_valor"), 5.78f, 5.79f);
         Assert.Contains("LoadScene ImpresionAPR", Lineas);
     }
 }
