@@ -284,7 +284,7 @@ public class PantallasTests : Escena
         Crear<SendEmail>("Correo").SendAutoEmail();
 
         Assert.Equal(new[] { "OpenURL https://www.assetstore.unity3d.com/#!/content/67183",
-            "OpenURL mailto:contact@mail.example?subject=[auto] FileManagementAsset - eToile&body=", "" }, Lineas);
+            "OpenURL mailto:contact@mail.example?subject=%5Bauto%5D%20FileManagementAsset%20-%20eToile&body=", "" }, Lineas);
     }
 
     [Fact]
