@@ -59,7 +59,7 @@ public class Amarres : MonoBehaviour
                 Debug.Log("angulob_else_antes = " + inputAnguloB.text);
                 inputAnguloB.text = "70";
                 Amarres.angulob = 70f;
-                Debug.Log("angulob_else_despues = " + inputAngulo.text);
+                Debug.Log("angulob_else_despues = " + inputAnguloB.text);
 
                 InputField inputSTF = GameObject.Find("InputSTF").GetComponent<InputField>();
                 Debug.Log("stf_else_antes = " + inputSTF.text);

@@ -347,6 +347,8 @@ public class AmarresAEB : MonoBehaviour {
 		// With the defaults: 9810 * 0.1625 = 1594.1. The divisor is 50000 * (0.342*0.423 + 0.423 +
 		// 0.3375*0.940) = 44,220. That gives 0.036, which rounds up to 1 pair.
 		resultado = ( bloque1 * bloque2 ) / bloque3;
+		// Friction above 2/3 makes bloque2 negative: no pairs are needed, so 0 is shown.
+		if (resultado <= 0) resultado = 0;
 		
 		Debug.Log ("seleccionSuperficie = "+AmarresAEB.seleccionSuperficie.ToString ());
 		Debug.Log ("seleccionSuelo = "+AmarresAEB.seleccionSuelo.ToString ());		

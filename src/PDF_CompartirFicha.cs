@@ -33,6 +33,7 @@ public class PDF_CompartirFicha : MonoBehaviour
 
             // Sharing needs a real file path, so CompartirPDF attaches this copy.
             File.WriteAllBytes(string.Format("{0}/{1}", Application.persistentDataPath,nombreArchivo), www.bytes);
+            www.Dispose();
 
         }
 

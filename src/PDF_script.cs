@@ -41,6 +41,7 @@ public class PDF_script : MonoBehaviour
         while (!www.isDone){};
 
         File.WriteAllBytes(string.Format("{0}/{1}", Application.persistentDataPath,"/aviso_legal_gv.pdf"), www.bytes);
+        www.Dispose();
 
  string videoPath = Application.persistentDataPath+"/aviso_legal_gv.pdf";
  Debug.Log("archivo... " + (Application.persistentDataPath + "/aviso_legal_gv.pdf"));
@@ -64,6 +65,7 @@ public class PDF_script : MonoBehaviour
         while (!www.isDone){};
 
         File.WriteAllBytes(string.Format("{0}/{1}", Application.persistentDataPath,"/aviso_legal_vasco.pdf"), www.bytes);
+        www.Dispose();
 
  string videoPath = Application.persistentDataPath+"/aviso_legal_vasco.pdf";
  Debug.Log("archivo... " + (Application.persistentDataPath + "/aviso_legal_vasco.pdf"));
@@ -87,6 +89,7 @@ public class PDF_script : MonoBehaviour
         while (!www.isDone){};
 
         File.WriteAllBytes(string.Format("{0}/{1}", Application.persistentDataPath,"/guia_vasca.pdf"), www.bytes);
+        www.Dispose();
 
  string videoPath = Application.persistentDataPath+"/guia_vasca.pdf";
  Debug.Log("archivo... " + (Application.persistentDataPath + "/guia_vasca.pdf"));
@@ -109,6 +112,7 @@ public class PDF_script : MonoBehaviour
         while (!www.isDone){};
 
         File.WriteAllBytes(string.Format("{0}/{1}", Application.persistentDataPath,"/amarre_bloqueo.pdf"), www.bytes);
+        www.Dispose();
 
  string videoPath = Application.persistentDataPath+"/amarre_bloqueo.pdf";
  Debug.Log("archivo... " + (Application.persistentDataPath + "/amarre_bloqueo.pdf"));

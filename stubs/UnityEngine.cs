@@ -709,7 +709,7 @@ namespace UnityEngine
     /// <summary>
     /// Reads the local file at url at once; empty when it is missing.
     /// </summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         public WWW(string url)
         {
@@ -719,6 +719,13 @@ namespace UnityEngine
         public bool isDone { get { return true; } }
 
         public byte[] bytes { get; }
+
+        /// <summary>
+        /// Releases the request; the stand-in holds nothing beyond the bytes.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 }
 
