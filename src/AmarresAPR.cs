@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
-using System;
 
 public class AmarresAPR : MonoBehaviour
 {
@@ -131,28 +130,28 @@ public class AmarresAPR : MonoBehaviour
         switch (seleccionTipoCarga)
         {
             case 0:
-                imagenAmarre.GetComponent<RawImage>().texture = Resources.Load<Texture2D>("iconos_cargas/APR_00");
+                imagenAmarre.texture = Resources.Load<Texture2D>("iconos_cargas/APR_00");
                 break;
             case 1:
-                imagenAmarre.GetComponent<RawImage>().texture = Resources.Load<Texture2D>("iconos_cargas/APR_01");
+                imagenAmarre.texture = Resources.Load<Texture2D>("iconos_cargas/APR_01");
                 break;
             case 2:
-                imagenAmarre.GetComponent<RawImage>().texture = Resources.Load<Texture2D>("iconos_cargas/APR_02");
+                imagenAmarre.texture = Resources.Load<Texture2D>("iconos_cargas/APR_02");
                 break;
             case 3:
-                imagenAmarre.GetComponent<RawImage>().texture = Resources.Load<Texture2D>("iconos_cargas/APR_03");
+                imagenAmarre.texture = Resources.Load<Texture2D>("iconos_cargas/APR_03");
                 break;
             case 4:
-                imagenAmarre.GetComponent<RawImage>().texture = Resources.Load<Texture2D>("iconos_cargas/APR_04");
+                imagenAmarre.texture = Resources.Load<Texture2D>("iconos_cargas/APR_04");
                 break;
             case 5:
-                imagenAmarre.GetComponent<RawImage>().texture = Resources.Load<Texture2D>("iconos_cargas/APR_05");
+                imagenAmarre.texture = Resources.Load<Texture2D>("iconos_cargas/APR_05");
                 break;
             case 6:
-                imagenAmarre.GetComponent<RawImage>().texture = Resources.Load<Texture2D>("iconos_cargas/APR_06");
+                imagenAmarre.texture = Resources.Load<Texture2D>("iconos_cargas/APR_06");
                 break;
             case 7:
-                imagenAmarre.GetComponent<RawImage>().texture = Resources.Load<Texture2D>("iconos_cargas/APR_07");
+                imagenAmarre.texture = Resources.Load<Texture2D>("iconos_cargas/APR_07");
                 break;
 
         }
@@ -339,8 +338,8 @@ public class AmarresAPR : MonoBehaviour
         float gradosArcoAPR, numerador, denominador;
 
         // Degrees are converted to radians because Mathf.Sin and Mathf.Cos take radians.
-        gradosArcoAPR = angulo * (float)Math.PI / 180;
-        float gradosArco2 = angulob * (float)Math.PI / 180;
+        gradosArcoAPR = angulo * Mathf.PI / 180;
+        float gradosArco2 = angulob * Mathf.PI / 180;
 
         //Formula del documento técnico Cintas uretano APR = masa * 9,81 * (0,8-0,75 * rozamiento) / / (2 * stf * 10 / 4 * (sen(angulo * pi / 180) * 0,75 * rozamiento + cos(angulo * pi / 180) * cos(angulob * pi / 180)))
 

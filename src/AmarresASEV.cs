@@ -434,7 +434,7 @@ public class AmarresASEV : MonoBehaviour {
 		float bloque3_ASEDT = 0;
 		
 		//Conversión de grados a radianes
-		float anguloRadianes = angulo * 0.0174532924f; 
+		float anguloRadianes = angulo * Mathf.Deg2Rad;
 		
 //FÓRMULA DE LA FUERZA NECESARIA PARA EVITAR EL VUELCO EN SENTIDO TRANSVERSAL/LONGITUDINAL------------------------------------
 		Debug.Log("Estos son los valores para ASEVL:");
