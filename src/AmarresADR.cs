@@ -315,15 +315,15 @@ public class AmarresADR : MonoBehaviour {
 
 		Debug.Log ("Resultado amarres long = " + resultado_amarres_long);
 		Debug.Log ("Resultado amarres long redondeado = " + Mathf.CeilToInt(resultado_amarres_long));
-		string ra_1 = Mathf.CeilToInt(resultado_amarres_long).ToString();
+		string ra_l = Mathf.CeilToInt(resultado_amarres_long).ToString();
 
 		Debug.Log ("Resultado amarres long = " + resultado_amarres_sin);
 		Debug.Log ("Resultado amarres long redondeado = " + Mathf.CeilToInt(resultado_amarres_sin));
 		string ra_s = Mathf.CeilToInt(resultado_amarres_sin).ToString();
 
-		// Labels are paired across: ra_t comes from the 0.5 factor and ra_1 from the 0.8 factor.
+		// Labels are paired across: ra_t comes from the 0.5 factor and ra_l from the 0.8 factor.
 		GameObject.Find ("TextResultado").GetComponent<Text> ().text = "Con bloqueo longitudinal: " + ra_t + " daN*";
-		GameObject.Find ("TextResultadoLong").GetComponent<Text> ().text = "Con bloqueo transversal: " + ra_1 + " daN*";
+		GameObject.Find ("TextResultadoLong").GetComponent<Text> ().text = "Con bloqueo transversal: " + ra_l + " daN*";
 		GameObject.Find ("TextResultadoSin").GetComponent<Text> ().text = "Sin bloqueo: " + ra_s + " daN*";
 	}	
 }

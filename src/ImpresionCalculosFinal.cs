@@ -134,15 +134,15 @@ public class ImpresionCalculosFinal : MonoBehaviour
     /// </summary>
     public void CompartirCalculo()
     {
-        string videoPath = Application.persistentDataPath + "/impresion" + PlayerPrefs.GetString("impresion") + ".png";
-        Debug.Log("archivo... " + videoPath);
-        Debug.Log("videoPath = " + videoPath);
+        string rutaArchivo = Application.persistentDataPath + "/impresion" + PlayerPrefs.GetString("impresion") + ".png";
+        Debug.Log("archivo... " + rutaArchivo);
+        Debug.Log("rutaArchivo = " + rutaArchivo);
 
         // Disposing the payload sends the share, so the media has to be added inside the using
         // block.
         using (var share = new SharePayload(null, null))
         {
-            share.AddMedia(videoPath);
+            share.AddMedia(rutaArchivo);
         }
     }
 

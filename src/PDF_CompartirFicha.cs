@@ -48,12 +48,12 @@ public class PDF_CompartirFicha : MonoBehaviour
     public void CompartirPDF(){
 
 
-    string videoPath = Application.persistentDataPath+"/"+nombreArchivo;
-    Debug.Log("videoPath = "+videoPath);
+    string rutaArchivo = Application.persistentDataPath+"/"+nombreArchivo;
+    Debug.Log("rutaArchivo = "+rutaArchivo);
     using (var payload = new SharePayload())
     {
         // Disposing the payload at the end of the using block sends the share.
-        payload.AddMedia(videoPath);
+        payload.AddMedia(rutaArchivo);
     }
 
 

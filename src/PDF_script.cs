@@ -43,14 +43,14 @@ public class PDF_script : MonoBehaviour
         File.WriteAllBytes(string.Format("{0}/{1}", Application.persistentDataPath,"/aviso_legal_gv.pdf"), www.bytes);
         www.Dispose();
 
- string videoPath = Application.persistentDataPath+"/aviso_legal_gv.pdf";
+ string rutaArchivo = Application.persistentDataPath+"/aviso_legal_gv.pdf";
  Debug.Log("archivo... " + (Application.persistentDataPath + "/aviso_legal_gv.pdf"));
-        Debug.Log("videoPath = "+videoPath);
+        Debug.Log("rutaArchivo = "+rutaArchivo);
 
     // The share is sent when the payload is disposed at the end of this block.
     using (var payload = new SharePayload())
     {
-        payload.AddMedia(videoPath);
+        payload.AddMedia(rutaArchivo);
         
     }
 
@@ -67,13 +67,13 @@ public class PDF_script : MonoBehaviour
         File.WriteAllBytes(string.Format("{0}/{1}", Application.persistentDataPath,"/aviso_legal_vasco.pdf"), www.bytes);
         www.Dispose();
 
- string videoPath = Application.persistentDataPath+"/aviso_legal_vasco.pdf";
+ string rutaArchivo = Application.persistentDataPath+"/aviso_legal_vasco.pdf";
  Debug.Log("archivo... " + (Application.persistentDataPath + "/aviso_legal_vasco.pdf"));
-        Debug.Log("videoPath = "+videoPath);
+        Debug.Log("rutaArchivo = "+rutaArchivo);
 
     using (var payload = new SharePayload())
     {
-        payload.AddMedia(videoPath);
+        payload.AddMedia(rutaArchivo);
         
     }
 
@@ -91,13 +91,13 @@ public class PDF_script : MonoBehaviour
         File.WriteAllBytes(string.Format("{0}/{1}", Application.persistentDataPath,"/guia_vasca.pdf"), www.bytes);
         www.Dispose();
 
- string videoPath = Application.persistentDataPath+"/guia_vasca.pdf";
+ string rutaArchivo = Application.persistentDataPath+"/guia_vasca.pdf";
  Debug.Log("archivo... " + (Application.persistentDataPath + "/guia_vasca.pdf"));
-        Debug.Log("videoPath = "+videoPath);
+        Debug.Log("rutaArchivo = "+rutaArchivo);
 
     using (var payload = new SharePayload())
     {
-        payload.AddMedia(videoPath);
+        payload.AddMedia(rutaArchivo);
         
     }
 
@@ -114,13 +114,13 @@ public class PDF_script : MonoBehaviour
         File.WriteAllBytes(string.Format("{0}/{1}", Application.persistentDataPath,"/amarre_bloqueo.pdf"), www.bytes);
         www.Dispose();
 
- string videoPath = Application.persistentDataPath+"/amarre_bloqueo.pdf";
+ string rutaArchivo = Application.persistentDataPath+"/amarre_bloqueo.pdf";
  Debug.Log("archivo... " + (Application.persistentDataPath + "/amarre_bloqueo.pdf"));
-        Debug.Log("videoPath = "+videoPath);
+        Debug.Log("rutaArchivo = "+rutaArchivo);
 
     using (var payload = new SharePayload())
     {
-        payload.AddMedia(videoPath);
+        payload.AddMedia(rutaArchivo);
         
     }
 
