@@ -231,31 +231,31 @@ public class AmarresADR : MonoBehaviour {
 	}
 	
 	public void FinEdicionValorRozamiento(){
-		var temp = GameObject.Find ("InputRozamiento").GetComponent<InputField>();
+		var campo = GameObject.Find ("InputRozamiento").GetComponent<InputField>();
 		// Empty or non-numeric text keeps the static and writes it back to the field. Parsing
 		// uses the device culture, as the default and the restore write it.
-		AmarresADR.rozamiento = CampoNumerico.Leer(temp, AmarresADR.rozamiento);
+		AmarresADR.rozamiento = CampoNumerico.Leer(campo, AmarresADR.rozamiento);
 	}
 	
 	public void FinEdicionValorMasa(){
-		var temp = GameObject.Find ("InputMasa").GetComponent<InputField>();
-		AmarresADR.masa = CampoNumerico.Leer(temp, AmarresADR.masa);
+		var campo = GameObject.Find ("InputMasa").GetComponent<InputField>();
+		AmarresADR.masa = CampoNumerico.Leer(campo, AmarresADR.masa);
 	}	
 	
 	public void FinEdicionValorAngulo(){
-		var temp = GameObject.Find ("InputAngulo").GetComponent<InputField>();
-		AmarresADR.angulo = CampoNumerico.Leer(temp, AmarresADR.angulo);
+		var campo = GameObject.Find ("InputAngulo").GetComponent<InputField>();
+		AmarresADR.angulo = CampoNumerico.Leer(campo, AmarresADR.angulo);
 
 		// Clamps the angle to the range 0 to 90 degrees and writes the clamped value back to the
 		// field.
 		if (AmarresADR.angulo > 90){
 			AmarresADR.angulo = 90;
-			temp.text = "90";
+			campo.text = "90";
 		}
 		
 		if (AmarresADR.angulo <= 0){
 			AmarresADR.angulo = 0;
-			temp.text = "0";
+			campo.text = "0";
 		}
 	}
 

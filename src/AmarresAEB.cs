@@ -261,62 +261,62 @@ public class AmarresAEB : MonoBehaviour {
 	}
 	
 	public void FinEdicionValorRozamiento(){
-		var temp = GameObject.Find ("InputRozamiento").GetComponent<InputField>();
-		AmarresAEB.rozamiento = CampoNumerico.Leer(temp, AmarresAEB.rozamiento);
+		var campo = GameObject.Find ("InputRozamiento").GetComponent<InputField>();
+		AmarresAEB.rozamiento = CampoNumerico.Leer(campo, AmarresAEB.rozamiento);
 	}
 	
 	public void FinEdicionValorMasa(){
-		var temp = GameObject.Find ("InputMasa").GetComponent<InputField>();
-		AmarresAEB.masa = CampoNumerico.Leer(temp, AmarresAEB.masa);
+		var campo = GameObject.Find ("InputMasa").GetComponent<InputField>();
+		AmarresAEB.masa = CampoNumerico.Leer(campo, AmarresAEB.masa);
 	}	
 	
 	public void FinEdicionValorAngulo(){
-		var temp = GameObject.Find ("InputAngulo").GetComponent<InputField>();
-		AmarresAEB.angulo = CampoNumerico.Leer(temp, AmarresAEB.angulo);
+		var campo = GameObject.Find ("InputAngulo").GetComponent<InputField>();
+		AmarresAEB.angulo = CampoNumerico.Leer(campo, AmarresAEB.angulo);
 		
 		if (AmarresAEB.angulo > 90){
 			AmarresAEB.angulo = 90;
-			temp.text = "90";
+			campo.text = "90";
 		}
 		
 		if (AmarresAEB.angulo <= 0){
 			AmarresAEB.angulo = 0;
-			temp.text = "0";
+			campo.text = "0";
 		}
 	}
 	
 	public void FinEdicionValorAnguloB(){
-		var temp = GameObject.Find ("InputAnguloB").GetComponent<InputField>();
-		AmarresAEB.angulob = CampoNumerico.Leer(temp, AmarresAEB.angulob);
+		var campo = GameObject.Find ("InputAnguloB").GetComponent<InputField>();
+		AmarresAEB.angulob = CampoNumerico.Leer(campo, AmarresAEB.angulob);
 		
 		if (AmarresAEB.angulob > 90){
 			AmarresAEB.angulob = 90;
-			temp.text = "90";
+			campo.text = "90";
 		}
 		
 		if (AmarresAEB.angulob <= 0){
 			AmarresAEB.angulob = 0;
-			temp.text = "0";
+			campo.text = "0";
 		}
 	}
 	
 	public void FinEdicionValorSTF(){
-		var temp = GameObject.Find ("InputSTF").GetComponent<InputField>();
+		var campo = GameObject.Find ("InputSTF").GetComponent<InputField>();
 		// Empty or non-numeric text keeps the static and writes it back to the field.
-		AmarresAEB.stf = CampoNumerico.Leer(temp, AmarresAEB.stf);
+		AmarresAEB.stf = CampoNumerico.Leer(campo, AmarresAEB.stf);
 	}
 	
 	/// <summary>
 	/// ancho and alto are stored but do not feed the calculation or the report.
 	/// </summary>
 	public void FinEdicionValorAncho(){
-		var temp = GameObject.Find ("InputAncho").GetComponent<InputField>();
-		AmarresAEB.ancho = CampoNumerico.Leer(temp, AmarresAEB.ancho);
+		var campo = GameObject.Find ("InputAncho").GetComponent<InputField>();
+		AmarresAEB.ancho = CampoNumerico.Leer(campo, AmarresAEB.ancho);
 	}
 	
 	public void FinEdicionValorAlto(){
-		var temp = GameObject.Find ("InputAlto").GetComponent<InputField>();
-		AmarresAEB.alto = CampoNumerico.Leer(temp, AmarresAEB.alto);
+		var campo = GameObject.Find ("InputAlto").GetComponent<InputField>();
+		AmarresAEB.alto = CampoNumerico.Leer(campo, AmarresAEB.alto);
 	}
 
 	/// <summary>

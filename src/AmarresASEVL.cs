@@ -51,9 +51,9 @@ public class AmarresASEVL : MonoBehaviour
         {
             Debug.Log("estasDeVuelta true");
             GameObject.Find("DropboxSuperficie").GetComponent<Dropdown>().SetValueWithoutNotify(seleccionSuperficie);
-            GameObject dbTC = GameObject.Find("DropboxTipoCarga");
-            Debug.Log("Selección tipo de carga: " + dbTC.GetComponent<Dropdown>().value);
-            dbTC.GetComponent<Dropdown>().value = seleccionTipoCarga;
+            GameObject dropboxTipoCarga = GameObject.Find("DropboxTipoCarga");
+            Debug.Log("Selección tipo de carga: " + dropboxTipoCarga.GetComponent<Dropdown>().value);
+            dropboxTipoCarga.GetComponent<Dropdown>().value = seleccionTipoCarga;
             GameObject.Find("InputRozamiento").GetComponent<InputField>().text = rozamiento.ToString();
             GameObject.Find("InputMasa").GetComponent<InputField>().text = masa.ToString();
             GameObject.Find("InputAngulo").GetComponent<InputField>().text = angulo.ToString();
@@ -138,9 +138,9 @@ public class AmarresASEVL : MonoBehaviour
     /// </summary>
     public void CambioValorTipoCarga()
     {
-        GameObject dbTC = GameObject.Find("DropboxTipoCarga");
-        Debug.Log("Selección tipo de carga: " + dbTC.GetComponent<Dropdown>().value);
-        seleccionTipoCarga = dbTC.GetComponent<Dropdown>().value;
+        GameObject dropboxTipoCarga = GameObject.Find("DropboxTipoCarga");
+        Debug.Log("Selección tipo de carga: " + dropboxTipoCarga.GetComponent<Dropdown>().value);
+        seleccionTipoCarga = dropboxTipoCarga.GetComponent<Dropdown>().value;
         RawImage imagenAmarre = GameObject.Find("ImageAmarre").GetComponent<RawImage>();
         switch (seleccionTipoCarga)
         {
@@ -161,9 +161,9 @@ public class AmarresASEVL : MonoBehaviour
     /// </summary>
     public void CambioValorSuperficie()
     {
-        GameObject dbS = GameObject.Find("DropboxSuperficie");
-        Debug.Log("Selección superficie: " + dbS.GetComponent<Dropdown>().value);
-        seleccionSuperficie = dbS.GetComponent<Dropdown>().value;
+        GameObject dropboxSuperficie = GameObject.Find("DropboxSuperficie");
+        Debug.Log("Selección superficie: " + dropboxSuperficie.GetComponent<Dropdown>().value);
+        seleccionSuperficie = dropboxSuperficie.GetComponent<Dropdown>().value;
         switch (seleccionSuperficie)
         {
             case 0:rozamiento = 0.45f; break;    
@@ -210,18 +210,18 @@ public class AmarresASEVL : MonoBehaviour
     }
 
     public void FinEdicionValorAngulo(){
-        InputField iAn = GameObject.Find("InputAngulo").GetComponent<InputField>();
-        angulo = CampoNumerico.Leer(iAn, angulo);
+        InputField inputAngulo = GameObject.Find("InputAngulo").GetComponent<InputField>();
+        angulo = CampoNumerico.Leer(inputAngulo, angulo);
         // The angle is kept within 0–90 degrees; values above 90 are pulled down to 90.
         if(angulo > 90){
             angulo = 90;
-            iAn.text = "90";
+            inputAngulo.text = "90";
         }
         // Zero and negatives become 0. CalcularAmarresASEVL later raises 0 to 0.1 to avoid
         // dividing by sin(0).
         if(angulo <= 0){
             angulo = 0;
-            iAn.text = "0";
+            inputAngulo.text = "0";
         }
     }
 
@@ -231,16 +231,16 @@ public class AmarresASEVL : MonoBehaviour
 
         public void FinEdicionValorLC(){
         stf = CampoNumerico.Leer(GameObject.Find("InputSTF").GetComponent<InputField>(), stf);
-        InputField thisLC = GameObject.Find("InputLC").GetComponent<InputField>();
+        InputField inputLC = GameObject.Find("InputLC").GetComponent<InputField>();
         // Clamps the text to the range 2·stf to 10·stf; with stf = 500 that is 1000–5000. The
         // upper bound is checked first, so if stf is negative the lower bound wins.
-        if(CampoNumerico.Leer(thisLC, lc) >= 10 * stf){
-            thisLC.text = (10 * stf).ToString();
+        if(CampoNumerico.Leer(inputLC, lc) >= 10 * stf){
+            inputLC.text = (10 * stf).ToString();
         }
-        if(float.Parse(thisLC.text) <= 2 * stf){
-            thisLC.text = (2 * stf).ToString();
+        if(float.Parse(inputLC.text) <= 2 * stf){
+            inputLC.text = (2 * stf).ToString();
         }
-        lc = CampoNumerico.Leer(thisLC, lc);
+        lc = CampoNumerico.Leer(inputLC, lc);
     }
 
     public void FinEdicionValorLargo(){

@@ -16,7 +16,7 @@ public class FichasTecnicas : MonoBehaviour
     {
         // The scene must contain an object named "RawImage" with a RawImage component. Otherwise
         // GetComponent is called on null and Start throws before any texture is set.
-        RawImage Body = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
+        RawImage imagenFicha = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
 
         // The texture is set only when the menu last opened the ASED screen. For any other value
         // the RawImage keeps whatever texture it has in the scene.
@@ -30,28 +30,28 @@ public class FichasTecnicas : MonoBehaviour
                 case 0:       
                         // Resources.Load returns null when no asset exists at this path under a
                         // Resources folder. The RawImage then shows no texture.
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_00");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_00");
                         break;
                 case 1:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_01");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_01");
                         break;
                 case 2:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_02");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_02");
                         break;
                 case 3:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_03");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_03");
                         break;
                 case 4:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_04");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_04");
                         break;
                 case 5:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_05");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_05");
                         break;
                 case 6:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_06");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_06");
                         break;
                 case 7:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_07");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASED_07");
                         break;
             }
         }

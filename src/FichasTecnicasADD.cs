@@ -15,7 +15,7 @@ public class FichasTecnicasADD : MonoBehaviour
     {
         // Needs a scene object named exactly "RawImage" that carries a RawImage component.
         // Otherwise this line throws.
-        RawImage Body = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
+        RawImage imagenFicha = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
 
         // Textures are assigned only while the menu's current screen is "ADD_GV".
         if (AmarresMenu.pantalla == "ADD_GV")
@@ -25,19 +25,19 @@ public class FichasTecnicasADD : MonoBehaviour
             switch (AmarresADD.seleccionTipoCarga)
             {
                 case 0:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADD_00");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADD_00");
                         break;
                 case 1:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADD_01");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADD_01");
                         break;
                 case 2:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADD_02");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADD_02");
                         break;
                 case 3:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADD_03");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADD_03");
                         break;
                 case 4:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADD_04");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADD_04");
                         break;
             }
         }

@@ -14,7 +14,7 @@ public class FichasTecnicasADR : MonoBehaviour
     void Start()
     {
         // Throws if no object named "RawImage" exists or it lacks a RawImage component.
-        RawImage Body = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
+        RawImage imagenFicha = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
 
         // The image is only set when the menu's active screen is "ADR".
         if (AmarresMenu.pantalla == "ADR")
@@ -24,19 +24,19 @@ public class FichasTecnicasADR : MonoBehaviour
             switch (AmarresADR.seleccionTipoCarga)
             {
                 case 0:
-                    Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADR_00");
+                    imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADR_00");
                     break;
                 case 1:
-                    Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADR_01");
+                    imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADR_01");
                     break;
                 case 2:
-                    Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADR_02");
+                    imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADR_02");
                     break;
                 case 3:
-                    Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADR_03");
+                    imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADR_03");
                     break;
                 case 4:
-                    Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADR_04");
+                    imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ADR_04");
                     break;
             }
         }

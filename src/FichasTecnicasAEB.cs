@@ -15,7 +15,7 @@ public class FichasTecnicasAEB : MonoBehaviour
     {
         // The scene must provide an object named "RawImage" with a RawImage component. Otherwise
         // Start throws.
-        RawImage Body = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
+        RawImage imagenFicha = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
 
         // Only when the menu's current screen is "AEB_GV" is a texture assigned.
         if (AmarresMenu.pantalla == "AEB_GV")
@@ -27,28 +27,28 @@ public class FichasTecnicasAEB : MonoBehaviour
                 case 0:
                         // Returns null if the asset is missing from Resources, leaving the
                         // RawImage without a texture.
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_00");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_00");
                         break;
                 case 1:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_01");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_01");
                         break;
                 case 2:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_02");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_02");
                         break;
                 case 3:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_03");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_03");
                         break;
                 case 4:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_04");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_04");
                         break;
                 case 5:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_05");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_05");
                         break;
                 case 6:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_06");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_06");
                         break;
                 case 7:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_07");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_AEB_07");
                         break;
             }
         }

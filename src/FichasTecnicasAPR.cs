@@ -15,7 +15,7 @@ public class FichasTecnicasAPR : MonoBehaviour
     {
         // Requires a scene object named "RawImage" carrying a RawImage component. Otherwise this
         // throws.
-        RawImage Body = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
+        RawImage imagenFicha = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
 
         // Textures are assigned only while the menu's current screen is "APR_GV".
         if (AmarresMenu.pantalla == "APR_GV")
@@ -27,28 +27,28 @@ public class FichasTecnicasAPR : MonoBehaviour
                 case 0:
                         // Resources.Load gives null for a missing asset, and the image then shows
                         // no texture.
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_00");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_00");
                         break;
                 case 1:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_01");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_01");
                         break;
                 case 2:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_02");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_02");
                         break;
                 case 3:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_03");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_03");
                         break;
                 case 4:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_04");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_04");
                         break;
                 case 5:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_05");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_05");
                         break;
                 case 6:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_06");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_06");
                         break;
                 case 7:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_07");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_APR_07");
                         break;
             }
         }

@@ -15,7 +15,7 @@ public class FichasTecnicasASEVL : MonoBehaviour
     {
         // Requires an object named "RawImage" with a RawImage component. A missing one makes Start
         // throw.
-        RawImage Body = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
+        RawImage imagenFicha = GameObject.Find("RawImage").GetComponent<RawImage>();    // Recogemos el raw image para poder darle texturas desde Resources
 
         // The screen code checked here is "ASEVL", but the sheets loaded below use the ASEV file
         // names.
@@ -28,28 +28,28 @@ public class FichasTecnicasASEVL : MonoBehaviour
                 case 0:
                         // Resources.Load yields null for a missing asset, leaving the image
                         // without a texture.
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_00");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_00");
                         break;
                 case 1:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_01");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_01");
                         break;
                 case 2:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_02");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_02");
                         break;
                 case 3:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_03");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_03");
                         break;
                 case 4:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_04");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_04");
                         break;
                 case 5:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_05");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_05");
                         break;
                 case 6:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_06");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_06");
                         break;
                 case 7:
-                        Body.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_07");
+                        imagenFicha.texture = Resources.Load<Texture2D>("fichas_tecnicas/ficha_ASEV_07");
                         break;
             }
         }

@@ -15,10 +15,10 @@ public class Inicio : MonoBehaviour
     /// </summary>
     void OnLoad()
     {
-        Text TEXTO = GameObject.Find("pruebaTxt").GetComponent<Text>();
-        TEXTO.text = Variables.texto.ToString();
+        Text texto = GameObject.Find("pruebaTxt").GetComponent<Text>();
+        texto.text = Variables.texto.ToString();
         Debug.Log("Esto es lo que hay");
-        Debug.Log(TEXTO.text);
+        Debug.Log(texto.text);
     }
 
     // Update is called once per frame

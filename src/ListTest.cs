@@ -53,15 +53,15 @@ public class ListTest : MonoBehaviour
 
             // Creamos el objeto que almacenará 
             // Como lo creamos en tiempo de ejecución, tenemos que pasarle el objeto prefab 
-            Text Object = Instantiate(ObjectPrefab).GetComponent<Text>();
+            Text elemento = Instantiate(ObjectPrefab).GetComponent<Text>();
             Debug.Log("elemento = " + opciones[i]);
 
 
             // Establecemos el elemento como un hijo del gameObject
-            Object.transform.SetParent(contentObject.transform);
+            elemento.transform.SetParent(contentObject.transform);
 
             // Para cada opción coloca en texto correspondiente
-            Object.text = opciones[i];
+            elemento.text = opciones[i];
 
         }
 
