@@ -275,15 +275,13 @@ public class AmarresASEVL : MonoBehaviour
     // 1.25 ≈ 0.78, which rounds up to 1.
     result_STR = F / (2 * ((stf * 10) /*factor ce*/) * Mathf.Sin(ang)) * calc1b * 1.25f;
     result_LC = F / (2 * ((lc / 2 * 10 /*factor ce*/) * Mathf.Sin(ang)));
-    float calcAmarresSTR;
-    calcAmarresSTR = result_STR;
     // A negative result means no lashing is needed, so 0 is shown instead.
-    if(calcAmarresSTR <=0){
-        calcAmarresSTR = 0;
+    if(result_STR <=0){
+        result_STR = 0;
     }
-    Debug.Log("Resultado amarres = " + calcAmarresSTR);
-    Debug.Log("Resultado amarres redondeado = " + Mathf.CeilToInt(calcAmarresSTR));
-    string rAmarre = Mathf.CeilToInt(calcAmarresSTR).ToString();
+    Debug.Log("Resultado amarres = " + result_STR);
+    Debug.Log("Resultado amarres redondeado = " + Mathf.CeilToInt(result_STR));
+    string rAmarre = Mathf.CeilToInt(result_STR).ToString();
     GameObject.Find("TextResultadoASEVL").GetComponent<Text>().text = "Evitar vuelco longitudinal : " + rAmarre +" amarres";
     // Read by the print scene.
     PlayerPrefs.SetString("resultadoAS", rAmarre);
