@@ -335,11 +335,11 @@ public class AmarresAPR : MonoBehaviour
             angulob = 0.1f;
         }
 
-        float gradosArcoAPR, numerador, denominador;
+        float anguloRadianes, numerador, denominador;
 
         // Degrees are converted to radians because Mathf.Sin and Mathf.Cos take radians.
-        gradosArcoAPR = angulo * Mathf.PI / 180;
-        float gradosArco2 = angulob * Mathf.PI / 180;
+        anguloRadianes = angulo * Mathf.PI / 180;
+        float angulobRadianes = angulob * Mathf.PI / 180;
 
         //Formula del documento técnico Cintas uretano APR = masa * 9,81 * (0,8-0,75 * rozamiento) / / (2 * stf * 10 / 4 * (sen(angulo * pi / 180) * 0,75 * rozamiento + cos(angulo * pi / 180) * cos(angulob * pi / 180)))
 
@@ -349,7 +349,7 @@ public class AmarresAPR : MonoBehaviour
         // numerator is 9810 * 0.4625 = 4537.1. The denominator is 12500 * (0.9397 * 0.3375 +
         // 0.3420 * 0.9063) ≈ 7839. When stf is 0 the denominator is 0 and resultado is not a
         // finite number.
-        denominador = (2 * stf * 10 / 4 * Mathf.Sin(gradosArcoAPR) * 0.75f * rozamiento + 2 * stf * 10 / 4 * Mathf.Cos(gradosArcoAPR) * Mathf.Cos(gradosArco2));
+        denominador = (2 * stf * 10 / 4 * Mathf.Sin(anguloRadianes) * 0.75f * rozamiento + 2 * stf * 10 / 4 * Mathf.Cos(anguloRadianes) * Mathf.Cos(angulobRadianes));
         // With the defaults above, resultado ≈ 0.579.
         resultado = numerador / denominador;
 
